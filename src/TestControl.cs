@@ -53,7 +53,7 @@ public class TestControl : MonoBehaviour {
         if (CameraPoints.Count > 0) {
             // Steering and zoom respond only in these two states. In any other state, spin falls
             // back to MinSpin.
-            if (GetComponent<Gameplay> ().State == GameStates.SelectCharacter || GetComponent<Gameplay> ().State == GameStates.RocksFalling) {
+            if (GetComponent<Gameplay> ().State == GameState.SelectCharacter || GetComponent<Gameplay> ().State == GameState.RocksFalling) {
                 if (Input.GetKey (KeyCode.UpArrow) || Input.GetKey (KeyCode.JoystickButton8)) {
                     Distance -= Time.deltaTime * DistanceSpeed;
                 } else if (Input.GetKey (KeyCode.DownArrow) || Input.GetKey (KeyCode.JoystickButton10)) {
