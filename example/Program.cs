@@ -1,6 +1,5 @@
-// The start: does the engine's part. Builds the game's scene as a scene file would hold it, calls
-// Start on every object once, then runs frames of 1/60 s. Each line of standard input is a KeyCode
-// name to hold, Spin (the spin button) or Link (the link button), then a frame count (default 1).
+// The start: does the engine's part. Builds the scene a scene file would hold, calls Start once,
+// then runs frames of 1/60 s as each line of standard input says (see README).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +13,6 @@ GameObject main = new GameObject("Main Camera") { tag = "MainCamera" };
 Camera camera = main.AddComponent<Camera>();
 Gameplay game = main.AddComponent<Gameplay>();
 game.PlayerCount = 2;
-game.Turn = 0;
 TestControl control = main.AddComponent<TestControl>();
 control.CameraPoints = new List<CameraPoint>();
 for (int i = 0; i < 3; i++) {
@@ -58,9 +56,7 @@ rock.SetActive(false);
 control.Rocks = new GameObject("Rock Spawner") { transform = { position = new Vector3(10, 0, 5) } }.AddComponent<RockSpawner>();
 control.Rocks.Rock = rock;
 
-foreach (GameObject gameObject in Scene.Objects.Where(o => o.activeSelf).ToList()) {
-	gameObject.SendMessage("Start");
-}
+Scene.Send("Start");
 
 string line;
 while ((line = Console.ReadLine()) != null) {
@@ -68,12 +64,9 @@ while ((line = Console.ReadLine()) != null) {
 	if (words.Length == 0) {
 		continue;
 	}
-	int frames = 1;
+	int frames = words.Length > 1 && int.TryParse(words[1], out int count) ? count : 1;
 	Input.Held.Clear();
-	if (words.Length > 1 && !int.TryParse(words[1], out frames)) {
-		Console.WriteLine("unknown frame count: " + words[1]);
-		continue;
-	} else if (words[0] == "Spin") {
+	if (words[0] == "Spin") {
 		spinner.Spin();
 	} else if (words[0] == "Link") {
 		control.OpenURL(LinkAddress);
@@ -85,9 +78,7 @@ while ((line = Console.ReadLine()) != null) {
 	}
 	for (int i = 0; i < frames; i++) {
 		Time.deltaTime = 1 / 60f;
-		foreach (GameObject gameObject in Scene.Objects.Where(o => o.activeSelf).ToList()) {
-			gameObject.SendMessage("Update");
-		}
+		Scene.Send("Update");
 		camera.Render();
 	}
 	Console.WriteLine($"state {game.State} roll {game.Roll} progress {control.currentProgress:F1} camera {main.transform.position}"

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// The game's state; a game starts at character select.
-/// </summary>
+// The game's state; a game starts at character select.
 public enum GameState {
 	SelectCharacter,
 	TurnStart,
@@ -12,9 +10,7 @@ public enum GameState {
 	GateCutscene
 }
 
-/// <summary>
-/// Lives on the main camera and holds the players, whose turn it is, the last roll and the state.
-/// </summary>
+// Lives on the main camera.
 public class Gameplay : MonoBehaviour {
 	public int PlayerCount;
 	public int Turn;

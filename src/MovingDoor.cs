@@ -5,9 +5,7 @@ public class MovingDoor : MonoBehaviour {
 	public float Speed = 1f;
 	private bool released;
 
-	/// <summary>
-	/// Starts the gate opening; from then on it moves toward OpenPosition every frame.
-	/// </summary>
+	// From here on, each frame moves the gate toward OpenPosition.
 	public void Release() {
 		released = true;
 	}

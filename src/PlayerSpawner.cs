@@ -1,8 +1,6 @@
 using UnityEngine;
 
-/// <summary>
-/// One team a player; the value indexes Steps.Materials.
-/// </summary>
+// One team a player; the value indexes Steps.Materials.
 public enum Teams {
 	Red,
 	Blue,

@@ -1,8 +1,8 @@
-// A plain stand-in for the Unity engine: camera, rendering, sound, animation, input, time and
-// the engine's small services. No renderer, sound device or browser is here: those calls say
-// what they were given through Debug.Log.
+// A plain stand-in for the Unity engine: camera, sound, animation, input, time. With no renderer,
+// sound device or browser here, those calls log what they were given.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 	[Flags]
@@ -12,20 +12,12 @@ namespace UnityEngine {
 		public DepthTextureMode depthTextureMode;
 
 		/// <summary>The camera on the active object tagged "MainCamera".</summary>
-		public static Camera main {
-			get {
-				foreach (GameObject camera in GameObject.FindGameObjectsWithTag("MainCamera")) {
-					if (camera.GetComponent<Camera>() != null) {
-						return camera.GetComponent<Camera>();
-					}
-				}
-				return null;
-			}
-		}
+		public static Camera main =>
+			GameObject.FindGameObjectsWithTag("MainCamera").Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
-		/// <summary>Renders a frame: the camera object's post-effects get it through OnRenderImage.</summary>
+		/// <summary>The camera object's post-effects get the frame through OnRenderImage.</summary>
 		public void Render() {
-			gameObject.Invoke("OnRenderImage", new RenderTexture { name = "source" },
+			gameObject.SendMessage("OnRenderImage", new RenderTexture { name = "source" },
 				new RenderTexture { name = "destination" });
 		}
 	}
@@ -67,7 +59,7 @@ namespace UnityEngine {
 	}
 
 	public enum KeyCode {
-		None, UpArrow, DownArrow, RightArrow, LeftArrow, JoystickButton4, JoystickButton5,
+		UpArrow, DownArrow, RightArrow, LeftArrow, JoystickButton4, JoystickButton5,
 		JoystickButton8, JoystickButton9, JoystickButton10, JoystickButton11
 	}
 

@@ -5,11 +5,16 @@ using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
-	/// <summary>The host's scene: every GameObject made since the last Clear.</summary>
+	/// <summary>Every GameObject made; the host clears it for an empty scene.</summary>
 	public static class Scene {
-		internal static readonly List<GameObject> objects = new List<GameObject>();
-		public static IReadOnlyList<GameObject> Objects => objects;
-		public static void Clear() => objects.Clear();
+		public static readonly List<GameObject> Objects = new List<GameObject>();
+
+		/// <summary>Sends the message to every active object, as the engine calls Start and Update.</summary>
+		public static void Send(string methodName) {
+			foreach (GameObject gameObject in Objects.Where(o => o.activeSelf).ToList()) {
+				gameObject.SendMessage(methodName);
+			}
+		}
 	}
 
 	public class Object {
@@ -18,9 +23,10 @@ namespace UnityEngine {
 		/// <summary>An active copy of the object with copies of its components.</summary>
 		public static GameObject Instantiate(GameObject original) {
 			GameObject copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
-			copy.components.Clear();
-			foreach (Component component in original.components) {
-				copy.Add(component.Copy());
+			copy.transform.position = original.transform.position;
+			copy.transform.eulerAngles = original.transform.eulerAngles;
+			foreach (Component component in original.components.Skip(1)) {
+				copy.Add((Component)component.MemberwiseClone());
 			}
 			return copy;
 		}
@@ -31,10 +37,10 @@ namespace UnityEngine {
 		internal readonly List<Component> components = new List<Component>();
 		public bool activeSelf { get; private set; } = true;
 
-		public GameObject(string name = "New Game Object") {
+		public GameObject(string name) {
 			this.name = name;
 			Add(new Transform());
-			Scene.objects.Add(this);
+			Scene.Objects.Add(this);
 		}
 
 		/// <summary>The first component; a RectTransform takes the Transform's place.</summary>
@@ -57,12 +63,10 @@ namespace UnityEngine {
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) =>
-			Scene.objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
+			Scene.Objects.Where(o => o.activeSelf && o.tag == tag).ToArray();
 
 		/// <summary>Calls the method of that name, private ones too, on every behaviour here.</summary>
-		public void SendMessage(string methodName) => Invoke(methodName);
-
-		internal void Invoke(string methodName, params object[] args) {
+		public void SendMessage(string methodName, params object[] args) {
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) {
 				MethodInfo method = behaviour.GetType().GetMethod(methodName,
 					BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -75,7 +79,6 @@ namespace UnityEngine {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-		internal virtual Component Copy() => (Component)MemberwiseClone();
 	}
 
 	public class Behaviour : Component { }
@@ -123,18 +126,11 @@ namespace UnityEngine {
 			}
 		}
 
-		public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
+		public int GetSiblingIndex() => parentTransform.children.IndexOf(this);
 
 		public void SetAsLastSibling() {
 			// Joining the same parent again puts this last among its children.
 			parent = parentTransform;
-		}
-
-		internal override Component Copy() {
-			Transform copy = (Transform)Activator.CreateInstance(GetType());
-			copy.position = position;
-			copy.angles = angles;
-			return copy;
 		}
 	}
 

@@ -6,22 +6,18 @@ namespace UnityEngine {
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) {
-			this.x = x;
-			this.y = y;
-			this.z = z;
+			this.x = x; this.y = y; this.z = z;
 		}
-
-		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
+		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta) {
 			Vector3 to = target - current;
-			float distance = to.magnitude;
+			float distance = (float)Math.Sqrt(to.x * to.x + to.y * to.y + to.z * to.z);
 			return distance <= maxDistanceDelta ? target : current + to * (maxDistanceDelta / distance);
 		}
 
@@ -31,17 +27,13 @@ namespace UnityEngine {
 	public static class Mathf {
 		public static float Floor(float f) => (float)Math.Floor(f);
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
-		public static float Clamp01(float value) => Math.Clamp(value, 0f, 1f);
 	}
 
 	public struct Color {
 		public float r, g, b, a;
 
 		public Color(float r, float g, float b, float a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
+			this.r = r; this.g = g; this.b = b; this.a = a;
 		}
 	}
 
@@ -49,10 +41,7 @@ namespace UnityEngine {
 		public byte r, g, b, a;
 
 		public Color32(byte r, byte g, byte b, byte a) {
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
+			this.r = r; this.g = g; this.b = b; this.a = a;
 		}
 
 		public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
@@ -62,8 +51,7 @@ namespace UnityEngine {
 		public float time, value;
 
 		public Keyframe(float time, float value) {
-			this.time = time;
-			this.value = value;
+			this.time = time; this.value = value;
 		}
 	}
 
