@@ -57,6 +57,7 @@ control.Rocks = new GameObject("Rock Spawner") { transform = { position = new Ve
 control.Rocks.Rock = rock;
 
 Scene.Send("Start");
+Time.deltaTime = 1 / 60f;
 
 string line;
 while ((line = Console.ReadLine()) != null) {
@@ -77,7 +78,6 @@ while ((line = Console.ReadLine()) != null) {
 		continue;
 	}
 	for (int i = 0; i < frames; i++) {
-		Time.deltaTime = 1 / 60f;
 		Scene.Send("Update");
 		camera.Render();
 	}
